@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// This component has no members.
+/// </summary>
+public class MultiplePrefabEdit : MonoBehaviour {
+}

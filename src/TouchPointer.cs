@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Declares no members, so adding it only marks the object.
+/// </summary>
+public class TouchPointer : MonoBehaviour {
+}

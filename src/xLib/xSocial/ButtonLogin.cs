@@ -1,0 +1,12 @@
+namespace xLib.xSocial
+{
+    using UnityEngine;
+
+    public class ButtonLogin : MonoBehaviour
+    {
+        public void OnClick()
+        {
+            Singleton<MnSocial>.ins.Login();
+        }
+    }
+}
