@@ -1,0 +1,29 @@
+using UnityEngine;
+using Xunit;
+
+// The engine has one scene: tests run one at a time, each on a cleared scene.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class SceneTest
+{
+    public SceneTest()
+    {
+        Host.Clear();
+    }
+
+    // A root is made inactive, as a scene holds it before it loads: Awake waits for SetActive(true).
+    protected static GameObject Make(string name, Transform parent = null)
+    {
+        GameObject gameObject = new GameObject(name);
+        gameObject.transform.SetParent(parent);
+        if (parent == null)
+            gameObject.SetActive(false);
+        return gameObject;
+    }
+
+    protected static void Run(int frames, float deltaTime = 0.125f)
+    {
+        for (int i = 0; i < frames; i++)
+            Host.Step(deltaTime);
+    }
+}
