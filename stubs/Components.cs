@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine: the built-in components the scripts call (Animator, colliders
-// and their trigger enters).
+// Stand-in for the Unity engine: the built-in components the scripts call (Animator, Camera,
+// colliders and their trigger enters).
 using System;
 using System.Collections.Generic;
 
@@ -35,6 +35,32 @@ namespace UnityEngine
         public bool IsName(string name)
         {
             return state == name;
+        }
+    }
+
+    public class Camera : Behaviour
+    {
+        public float fieldOfView = 60f;
+
+        // The enabled camera whose object is tagged "MainCamera".
+        public static Camera main
+        {
+            get
+            {
+                foreach (GameObject gameObject in Host.objects)
+                {
+                    Camera camera = gameObject.GetComponent<Camera>();
+                    if (camera != null && camera.live && gameObject.tag == "MainCamera")
+                        return camera;
+                }
+                return null;
+            }
+        }
+
+        // No projection here: a screen point is read in the camera's own space, one unit a pixel.
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            return transform.TransformPoint(position);
         }
     }
 

@@ -5,4 +5,18 @@ namespace UnityEngine.UI
     {
         public string text = "";
     }
+
+    // As in Unity, value stays inside minValue..maxValue.
+    public class Slider : Behaviour
+    {
+        public float minValue = 0f;
+        public float maxValue = 1f;
+        float current;
+
+        public float value
+        {
+            get { return current; }
+            set { current = Mathf.Clamp(value, minValue, maxValue); }
+        }
+    }
 }

@@ -28,6 +28,11 @@ namespace xLib {
 		void FixedUpdate () {
 			// The goal is refreshed every physics step, so a moving target is followed.
 			navMeshAgent.destination = destination.position;
+
+			// On arrival onArrive is raised once, and the component rests until the next Destination.
+			if(navMeshAgent.remainingDistance > navMeshAgent.stoppingDistance) return;
+			this.enabled = false;
+			onArrive.Invoke();
 		}
 	}
 }

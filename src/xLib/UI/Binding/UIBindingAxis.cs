@@ -50,7 +50,7 @@ namespace xLib.UI.Binding{
 		}
 
 		public void OnValueChanged (float value) {
-
+			axisValue = value;
 		}
 
 
