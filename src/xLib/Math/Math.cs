@@ -23,4 +23,28 @@ namespace xLib.Math
             return Mathf.Clamp01((value - min) / (max - min));
         }
     }
+
+    public static class MathArray
+    {
+        /// <summary>
+        /// Adds value to each element; with stayPositive a result below zero stays at zero.
+        /// </summary>
+        public static void AddToAll(byte[] values, int value, bool stayPositive)
+        {
+            for (int i = 0; i < values.Length; i++)
+            {
+                int sum = values[i] + value;
+                values[i] = (byte)(stayPositive && sum < 0 ? 0 : sum);
+            }
+        }
+
+        public static void AddToAll(ushort[] values, int value, bool stayPositive)
+        {
+            for (int i = 0; i < values.Length; i++)
+            {
+                int sum = values[i] + value;
+                values[i] = (ushort)(stayPositive && sum < 0 ? 0 : sum);
+            }
+        }
+    }
 }

@@ -14,6 +14,7 @@ namespace xLib.Save
         public byte camera;
 
         //cunstructor
+        public SvSettings() { }
         public SvSettings(SerializationInfo info, StreamingContext context)
         {
             xLib.Serialization.Generic.TryGetValue.TryGetFloat(info, "music", ref music);
