@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the built-in components the scripts call (Animator, Camera,
-// colliders and their trigger enters).
+// colliders and their trigger enters, wheels, particles, sound).
 using System;
 using System.Collections.Generic;
 
@@ -73,6 +73,52 @@ namespace UnityEngine
     public class SphereCollider : Collider
     {
         public float radius = 0.5f;
+    }
+
+    // The ground under the wheel is the host's: it sets isGrounded and groundHit.
+    public class WheelCollider : Collider
+    {
+        public float radius = 0.5f;
+        public float suspensionDistance = 0.3f;
+        public WheelFrictionCurve forwardFriction;
+        public WheelFrictionCurve sidewaysFriction;
+        public bool isGrounded;
+        public WheelHit groundHit;
+
+        public bool GetGroundHit(out WheelHit hit)
+        {
+            hit = groundHit;
+            return isGrounded;
+        }
+    }
+
+    public struct WheelFrictionCurve
+    {
+        public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue;
+    }
+
+    public struct WheelHit
+    {
+        public Vector3 point;
+        public float forwardSlip, sidewaysSlip;
+    }
+
+    // Nothing is drawn: the rate is kept for whoever reads it.
+    public class ParticleSystem : Component
+    {
+        public float emissionRate;
+    }
+
+    // Nothing is heard: as in Unity, volume stays inside 0..1.
+    public class AudioSource : Behaviour
+    {
+        float level = 1f;
+
+        public float volume
+        {
+            get { return level; }
+            set { level = Mathf.Clamp01(value); }
+        }
     }
 
     // The physics step's trigger enters: OnTriggerEnter(Collider) goes to both objects when a

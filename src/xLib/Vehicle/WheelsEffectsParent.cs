@@ -27,6 +27,7 @@ namespace xLib.Vehicle
         void TotalSlip()
         {
             // RefreshWheels must have run before the first step, or wheelFrictions is null.
+            totalSlip = 0f;
             foreach (var wheelFriction in wheelFrictions)
             {
                 totalSlip += wheelFriction.slipPower;
@@ -45,7 +46,7 @@ namespace xLib.Vehicle
 
         void OnDestroy()
         {
-                    
+            GetComponentInParent<Engine>().onRefreshWheels -= RefreshWheels;
         }
     }
 }
