@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the built-in components the scripts call (Animator, Camera,
-// colliders and their trigger enters, wheels, particles, sound).
+// gizmos, colliders and their trigger enters, wheels, particles, sound).
 using System;
 using System.Collections.Generic;
 
@@ -62,6 +62,16 @@ namespace UnityEngine
         {
             return transform.TransformPoint(position);
         }
+    }
+
+    // The editor draws gizmos; here each shape is printed.
+    public static class Gizmos
+    {
+        public static Color color;
+
+        public static void DrawSphere(Vector3 center, float radius) { Debug.Log("Gizmos sphere " + center + " " + radius); }
+        public static void DrawWireSphere(Vector3 center, float radius) { Debug.Log("Gizmos wire sphere " + center + " " + radius); }
+        public static void DrawLine(Vector3 from, Vector3 to) { Debug.Log("Gizmos line " + from + " " + to); }
     }
 
     public class Collider : Component
