@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the player loop (Host, which is not Unity API), time, input,
-// logging, the application and PlayerPrefs.
+// logging, the application, PlayerPrefs and Resources.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -197,6 +197,22 @@ namespace UnityEngine
                 lines.Add(pair.Key + "=" + pair.Value);
             File.WriteAllLines(FilePath, lines);
         }
+    }
+
+    // Reads the file that the build copies into Resources/ beside the program.
+    public static class Resources
+    {
+        public static T Load<T>(string path) where T : Object
+        {
+            TextAsset asset = new TextAsset();
+            asset.text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt"));
+            return asset as T;
+        }
+    }
+
+    public class TextAsset : Object
+    {
+        public string text { get; internal set; }
     }
 
     [AttributeUsage(AttributeTargets.Field)]

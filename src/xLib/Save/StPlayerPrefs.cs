@@ -6,6 +6,15 @@ namespace xLib.Save
 {
     public static class StPlayerPrefs
     {
+        // The reset that ButtonReset asks for is done once, at the next start, before any data is read.
+        static StPlayerPrefs()
+        {
+            if (PlayerPrefs.GetInt("xResetAll") != 1) return;
+            DeleteAll();
+            PlayerPrefs.DeleteAll();
+            PlayerPrefs.Save();
+        }
+
         static string Path(string key)
         {
             return Application.persistentDataPath + "/" + key + ".dat";
