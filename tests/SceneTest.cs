@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -25,5 +27,16 @@ public class SceneTest
     {
         for (int i = 0; i < frames; i++)
             Host.Step(deltaTime);
+    }
+
+    // What the action prints: the stand-ins print what a screen or the editor would show.
+    protected static string Printed(Action action)
+    {
+        StringWriter output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        action();
+        Console.SetOut(console);
+        return output.ToString();
     }
 }

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -59,13 +57,7 @@ public class WaypointTests : SceneTest
         for (int i = 0; i < 3; i++)
             container.waypoints.Add(new GameObject("waypoint" + i).transform);
         container.gameObject.SetActive(true);
-        StringWriter output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        container.gameObject.SendMessage("OnDrawGizmos");
-        Console.SetOut(console);
-
-        string drawn = output.ToString();
+        string drawn = Printed(delegate { container.gameObject.SendMessage("OnDrawGizmos"); });
         Assert.Equal(3, drawn.Split("Gizmos sphere").Length - 1);
         Assert.Equal(3, drawn.Split("Gizmos wire sphere").Length - 1);
         Assert.Equal(2, drawn.Split("Gizmos line").Length - 1);
