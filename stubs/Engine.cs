@@ -143,6 +143,12 @@ namespace UnityEngine
             get { return Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "persistent")).FullName; }
         }
 
+        // No browser here: the url is printed.
+        public static void OpenURL(string url)
+        {
+            Debug.Log("Open URL: " + url);
+        }
+
         // Stops the player loop; the process goes on.
         public static void Quit()
         {

@@ -196,7 +196,6 @@ namespace UnityEngine
         public static float Sqrt(float f) { return (float)System.Math.Sqrt(f); }
         public static float Asin(float f) { return (float)System.Math.Asin(f); }
         public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }
-        public static float Max(float a, float b) { return System.Math.Max(a, b); }
 
         public static float Clamp(float value, float min, float max)
         {

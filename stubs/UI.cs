@@ -6,6 +6,11 @@ namespace UnityEngine.UI
         public string text = "";
     }
 
+    public class Image : Behaviour
+    {
+        public Sprite sprite;
+    }
+
     // As in Unity, value stays inside minValue..maxValue.
     public class Slider : Behaviour
     {
