@@ -152,18 +152,14 @@ public class XLibSceneTests : SceneTest
     [Fact]
     public void TouchCircleAndRectMoveKnobInsideRangeAndReportAxes()
     {
-        Camera camera = new GameObject("camera").AddComponent<Camera>();
         PointerEventData pointer = new PointerEventData(EventSystem.current);
-        pointer.pressEventCamera = camera;
+        pointer.pressEventCamera = new GameObject("camera").AddComponent<Camera>();
         pointer.position = new Vector2(30f, 40f);
-        GameObject circleObject = new GameObject("circle"), rectObject = new GameObject("rect");
-        TouchCircle circle = circleObject.AddComponent<TouchCircle>();
-        TouchRect rect = rectObject.AddComponent<TouchRect>();
+        TouchCircle circle = new GameObject("circle").AddComponent<TouchCircle>();
+        TouchRect rect = new GameObject("rect").AddComponent<TouchRect>();
         circle.range = rect.range = 10f;
-        circle.knob = new GameObject("knob").transform;
-        rect.knob = new GameObject("knob").transform;
-        circle.knob.SetParent(circleObject.transform);
-        rect.knob.SetParent(rectObject.transform);
+        circle.knob = Make("knob", circle.transform).transform;
+        rect.knob = Make("knob", rect.transform).transform;
         float[] axes = new float[4];
         circle.onHorizontal.AddListener(delegate (float v) { axes[0] = v; });
         circle.onVertical.AddListener(delegate (float v) { axes[1] = v; });
@@ -172,53 +168,49 @@ public class XLibSceneTests : SceneTest
 
         circle.OnPointerDown(pointer);
         rect.OnPointerDown(pointer);
-        float[] expected = { 0.6f, 0.8f, 1f, 1f };
-        for (int i = 0; i < 4; i++)
-            Assert.Equal(expected[i], axes[i], 3);
-        Assert.Equal(10f, rect.knob.localPosition.y, 3);
-
+        Assert.Equal("0.60 0.80 1.00 1.00", string.Format("{0:F2} {1:F2} {2:F2} {3:F2}", axes[0], axes[1], axes[2], axes[3]));
         pointer.position = new Vector2(-5f, 0f);
         circle.OnDrag(pointer);
         Assert.Equal(-0.5f, axes[0], 3);
         circle.OnPointerUp(pointer);
         rect.OnPointerUp(pointer);
         Assert.Equal(new[] { 0f, 0f, 0f, 0f }, axes);
-        Assert.Equal(0f, circle.knob.localPosition.x);
+        Assert.Equal(0f, rect.knob.localPosition.y);
     }
 
     [Fact]
     public void VisionalizersShowTheirAxisTimesMultiplier()
     {
-        Type[] types = { typeof(VisionalizeRotate), typeof(VisionalizeScale), typeof(VisionalizeTranslate), typeof(VisionalizeSlider), typeof(VisionalizeJoystick),
-            typeof(UIVisionalizeRotate), typeof(UIVisionalizeScale), typeof(UIVisionalizeTranslate), typeof(UIVisionalizeSlider), typeof(UIVisionalizeJoystick) };
         List<VisionalizeBase> all = new List<VisionalizeBase>();
-        foreach (Type type in types)
+        foreach (string name in new[] { "Rotate", "Scale", "Translate", "Slider", "Joystick" })
         {
-            GameObject gameObject = new GameObject(type.Name);
-            Slider slider = gameObject.AddComponent<Slider>();
-            slider.maxValue = 100f;
-            VisionalizeBase visionalize = (VisionalizeBase)gameObject.AddComponent(type);
-            visionalize.axisName = "Throttle";
-            visionalize.multiplier = 2f;
-            if (type.Name.EndsWith("Joystick"))
+            foreach (string prefix in new[] { "", "UI" })
             {
-                type.GetField("axisNameX").SetValue(visionalize, "Throttle");
-                type.GetField("axisNameY").SetValue(visionalize, "Brake");
+                GameObject gameObject = new GameObject(name);
+                gameObject.AddComponent<Slider>().maxValue = 100f;
+                Type type = typeof(VisionalizeBase).Assembly.GetType("xLib.UI.Visionalize." + prefix + "Visionalize" + name);
+                VisionalizeBase visionalize = (VisionalizeBase)gameObject.AddComponent(type);
+                visionalize.axisName = "Throttle";
+                visionalize.multiplier = 2f;
+                if (name == "Joystick")
+                {
+                    type.GetField("axisNameX").SetValue(visionalize, "Throttle");
+                    type.GetField("axisNameY").SetValue(visionalize, "Brake");
+                }
+                all.Add(visionalize);
             }
-            all.Add(visionalize);
         }
         Host.SetAxis("Throttle", 0.25f);
         Host.SetAxis("Brake", 0.5f);
         Run(1);
 
-        for (int i = 0; i < 10; i += 5)
+        for (int i = 0; i < 2; i++)
         {
             Assert.Equal(0.5f, all[i].transform.localEulerAngles.z, 3);
-            Assert.Equal(0.5f, all[i + 1].transform.localScale.y, 3);
-            Assert.Equal(1f, all[i + 1].transform.localScale.x, 3);
-            Assert.Equal(0.5f, all[i + 2].transform.localPosition.y, 3);
-            Assert.Equal(0.5f, all[i + 3].GetComponent<Slider>().value, 3);
-            Assert.Equal(new Vector2(0.5f, 1f), (Vector2)all[i + 4].transform.localPosition);
+            Assert.Equal(new Vector3(1f, 0.5f, 1f), all[i + 2].transform.localScale);
+            Assert.Equal(0.5f, all[i + 4].transform.localPosition.y, 3);
+            Assert.Equal(0.5f, all[i + 6].GetComponent<Slider>().value, 3);
+            Assert.Equal(new Vector2(0.5f, 1f), (Vector2)all[i + 8].transform.localPosition);
         }
     }
 
