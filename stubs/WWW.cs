@@ -70,13 +70,11 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture;
-        public Rect rect;
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
             Sprite sprite = new Sprite();
             sprite.texture = texture;
-            sprite.rect = rect;
             return sprite;
         }
     }
