@@ -180,7 +180,7 @@ public class SceneComponentsTests : SceneTest
 
         StPlayerPrefs.DeleteAll();
         Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "test.dat")));
-        Assert.Equal(data, StPlayerPrefs.Get("test"));
+        Assert.Null(StPlayerPrefs.Get("test"));
         Assert.Null(StPlayerPrefs.Get("missing"));
     }
 }

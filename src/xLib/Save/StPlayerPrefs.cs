@@ -11,7 +11,6 @@ namespace xLib.Save
         {
             if (PlayerPrefs.GetInt("xResetAll") != 1) return;
             DeleteAll();
-            PlayerPrefs.DeleteAll();
             PlayerPrefs.Save();
         }
 
@@ -38,6 +37,7 @@ namespace xLib.Save
         {
             DirectoryInfo d = new DirectoryInfo(Application.persistentDataPath);
             d.Delete(true);
+            PlayerPrefs.DeleteAll();
         }
     }
 }
