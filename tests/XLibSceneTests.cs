@@ -99,9 +99,15 @@ public class XLibSceneTests : SceneTest
     [Fact]
     public void BindingButtonPressesClicksAndReleasesByPressIf()
     {
-        UIBindingButton button = new GameObject("button").AddComponent<UIBindingButton>();
-        button.axisName = "Fire";
-        button.pressIf = PressIf.Greater;
+        UIBindingButton button = Make("button").AddComponent<UIBindingButton>();
+        UIBindingButton newer = Make("newer").AddComponent<UIBindingButton>();
+        foreach (UIBindingButton binding in new[] { button, newer })
+        {
+            binding.axisName = "Fire";
+            binding.pressIf = PressIf.Greater;
+            binding.isDepth = true;
+        }
+        button.gameObject.SetActive(true);
         List<string> calls = new List<string>();
         button.onPress.AddListener(delegate { calls.Add("press"); });
         button.onClick.AddListener(delegate { calls.Add("click"); });
@@ -116,6 +122,16 @@ public class XLibSceneTests : SceneTest
         Host.SetAxis("Fire", 0f);
         Run(1);
         Assert.Equal(new[] { "press", "click", "release" }, calls);
+
+        // A newer binding takes the held press over: it ends with no click.
+        Host.SetAxis("Fire", 1f);
+        Run(1);
+        newer.gameObject.SetActive(true);
+        Host.SetAxis("Fire", 0f);
+        Run(1);
+        newer.enabled = false;
+        Run(1);
+        Assert.Equal(new[] { "press", "click", "release", "press", "release" }, calls);
     }
 
     [Fact]
@@ -147,6 +163,9 @@ public class XLibSceneTests : SceneTest
         Assert.True(back.isFront);
         Run(1);
         Assert.Equal(new[] { 0.5f }, backValues);
+        front.enabled = true;
+        Run(1);
+        Assert.Equal(new[] { 0.5f, 0f }, backValues);
     }
 
     [Fact]

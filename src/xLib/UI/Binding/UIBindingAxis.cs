@@ -12,9 +12,11 @@ namespace xLib.UI.Binding{
 		/// Update binding.
 		/// </summary>
 		void Update () {
-			// Only the front binding reacts; the others skip the frame entirely.
-			if(!isFront)
+			// Only the front binding reacts; one that loses front while pressed sends its zero and stops.
+			if(!isFront){
+				if(pressed){ pressed = false; OnBindingRange(0f); }
 				return;
+			}
 
 			if(!pressed){
 				if(pressIf == PressIf.Any && axisValue != 0) pressed = true;

@@ -7,8 +7,11 @@ namespace xLib.UI.Binding {
 		public UnityEvent onPress, onRelease, onClick;
 
 		void Update () {
-			if(!isFront)
+			// A press that a newer binding takes over ends here, with no click.
+			if(!isFront){
+				if(pressed){ pressed = false; OnBindingPress(false); }
 				return;
+			}
 
 			// The axis is read here every frame, before the press test uses it.
 			axisValue = Input.GetAxis(axisName);
