@@ -58,6 +58,7 @@ public class ArrowWaypointContainer : MonoBehaviour
     {
         if (drawGizmos) {
             for (int i = 0; i < waypoints.Count; i++) {
+                if (!waypoints[i]) continue;
                 Gizmos.color = new Color(0f, 1f, 1f, 0.3f);
                 // The small sphere marks the point; the 20-unit wire sphere is drawn for size
                 // only.
@@ -79,10 +80,11 @@ public class ArrowWaypointContainer : MonoBehaviour
 
     public void DisableArrowFade ()
     {
-        // iTween sends the "DisableArrow" message to the faded object once the fade completes.
+        // iTween sends the "DisableArrow" message to this container once the fade completes.
         Hashtable args = new Hashtable(){
             {"alpha", 0},
-            {"onComplete", "DisableArrow"}
+            {"onComplete", "DisableArrow"},
+            {"onCompleteTarget", gameObject}
         };
 		iTween.FadeTo(arrow.gameObject, args);
     }

@@ -1,6 +1,6 @@
 // Stand-in for iTween, the tweening library (outside code): FadeTo alone. There is no renderer
 // here, so nothing fades on screen; once the time has passed on the game clock, the onComplete
-// message goes to the faded object.
+// message goes to the onCompleteTarget object, else to the faded one.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -9,6 +9,7 @@ public class iTween : MonoBehaviour
 {
     float alpha, time = 1f, elapsed;
     string onComplete;
+    GameObject onCompleteTarget;
 
     public static void FadeTo(GameObject target, Hashtable args)
     {
@@ -17,6 +18,7 @@ public class iTween : MonoBehaviour
         if (args.ContainsKey("time"))
             tween.time = Convert.ToSingle(args["time"]);
         tween.onComplete = (string)args["onComplete"];
+        tween.onCompleteTarget = (GameObject)args["onCompleteTarget"] ?? target;
     }
 
     void Update()
@@ -25,6 +27,6 @@ public class iTween : MonoBehaviour
         if (elapsed < time) return;
         enabled = false;
         if (onComplete != null)
-            gameObject.SendMessage(onComplete);
+            onCompleteTarget.SendMessage(onComplete);
     }
 }
