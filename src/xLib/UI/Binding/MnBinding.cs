@@ -15,21 +15,19 @@ namespace xLib.UI.Binding
             // Bindings without isDepth are never tracked and keep their isFront flag.
             if(!binding.isDepth) return;
 
-            if (MnBinding.bindingList.Count > 0)
+            if (bindingList.Count > 0)
             {
                 // Walks from the end so the newest matching binding loses front; older ones
                 // already lost it when it was added.
-                for (int i = MnBinding.bindingList.Count - 1;
-                    i > -1;
-                    i--)
+                for (int i = bindingList.Count - 1; i > -1; i--)
                 {
-                    if (MnBinding.bindingList[i].axisName != binding.axisName) continue;
-                    if (MnBinding.bindingList[i].pressIf != binding.pressIf) continue;
-                    MnBinding.bindingList[i].isFront = false;
+                    if (bindingList[i].axisName != binding.axisName) continue;
+                    if (bindingList[i].pressIf != binding.pressIf) continue;
+                    bindingList[i].isFront = false;
                     break;
                 }
             }
-            MnBinding.bindingList.Add(item: binding);
+            bindingList.Add(binding);
             binding.isFront = true;
         }
         /// <summary>
@@ -40,18 +38,16 @@ namespace xLib.UI.Binding
             // Only depth bindings are in the list, so others are ignored.
             if (!binding.isDepth) return;
 
-            MnBinding.bindingList.Remove(item: binding);
+            bindingList.Remove(binding);
             binding.isFront = false;
 
-            if (MnBinding.bindingList.Count > 0)
+            if (bindingList.Count > 0)
             {
-                for (int i = MnBinding.bindingList.Count - 1;
-                    i > -1;
-                    i--)
+                for (int i = bindingList.Count - 1; i > -1; i--)
                 {
-                    if (MnBinding.bindingList[i].axisName != binding.axisName) continue;
-                    if (MnBinding.bindingList[i].pressIf != binding.pressIf) continue;
-                    MnBinding.bindingList[i].isFront = true;
+                    if (bindingList[i].axisName != binding.axisName) continue;
+                    if (bindingList[i].pressIf != binding.pressIf) continue;
+                    bindingList[i].isFront = true;
                     break;
                 }
             }
