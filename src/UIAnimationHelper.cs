@@ -37,10 +37,10 @@ public class UIAnimationHelper : MonoBehaviour
     {
         // Each call starts a separate coroutine, so calling again mid-sequence runs two sequences
         // interleaved.
-        StartCoroutine(TwoAnimation());
+        StartCoroutine(MultipleAnimation());
     }
 
-    IEnumerator TwoAnimation()
+    IEnumerator MultipleAnimation()
     {
         foreach (var animation in animations)
         {
