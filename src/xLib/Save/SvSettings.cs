@@ -99,22 +99,22 @@ namespace xLib.Save
         public void Save()
         {
             Debug.Log("Save: SvSettings");
-            byte[] b = xLib.Serialization.Generic.StSerializer.Serialize(this);
-            StPlayerPrefs.Set("SvSettings", b);
+            byte[] data = xLib.Serialization.Generic.StSerializer.Serialize(this);
+            StPlayerPrefs.Set("SvSettings", data);
         }
         public void Load()
         {
             Debug.Log("Load: SvSettings");
-            byte[] b = StPlayerPrefs.Get("SvSettings");
-            if (b == null) return;
-            if (b.Length == 0) return;
-            SvSettings i = (SvSettings)xLib.Serialization.Generic.StSerializer.Deserialize(b);
+            byte[] data = StPlayerPrefs.Get("SvSettings");
+            if (data == null) return;
+            if (data.Length == 0) return;
+            SvSettings saved = (SvSettings)xLib.Serialization.Generic.StSerializer.Deserialize(data);
 
-            music = i.music;
-            effect = i.effect;
-            control = i.control;
-            layout = i.layout;
-            camera = i.camera;
+            music = saved.music;
+            effect = saved.effect;
+            control = saved.control;
+            layout = saved.layout;
+            camera = saved.camera;
         }
 
         //quotas
