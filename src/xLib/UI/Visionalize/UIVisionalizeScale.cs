@@ -11,7 +11,7 @@ namespace xLib.UI.Visionalize
             base.Update();
 
             // This sets every scaled axis to 1 minus its scaleMult, e.g. 1,0,1 for the default.
-            transform.localScale = -(scaleMult + Vector3.one * -1f);
+            transform.localScale = Vector3.one - scaleMult;
             // With the default a value of 0.5 gives scale 1,0.5,1.
             transform.localScale += scaleMult * value;
         }
