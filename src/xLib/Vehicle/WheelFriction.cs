@@ -70,9 +70,9 @@ namespace xLib.Vehicle
 
             // Smooths the squared slip magnitude; at rate 4 per second about a quarter second
             // responds to most of a change.
-            this.smoothSlip = Mathf.Lerp(smoothSlip, slipValue.SqrMagnitude(), MnTime.fixedDeltaTime * 4f);
+            smoothSlip = Mathf.Lerp(smoothSlip, slipValue.SqrMagnitude(), MnTime.fixedDeltaTime * 4f);
             // Scaling by compression fades slipPower out as the wheel unloads.
-            this.slipPower = smoothSlip * wheel.compression;
+            slipPower = smoothSlip * wheel.compression;
         }
 
         void DynamicFriction()
